@@ -41,7 +41,8 @@ public class GameControllerScript : MonoBehaviour {
 	}
 	public void ShowPauseMenu()
 	{
-		
+		pauseMenu.SetActive (true);
+		Time.timeScale = 0;
 	}
 	public void ButtonMenu(string name)
 	{
