@@ -27,12 +27,7 @@ public class Program {
 				Console.WriteLine ("no such button: " + line);
 				continue;
 			}
-			try {
-				method.Invoke (target, words.Skip (2).ToArray ());
-			} catch (TargetInvocationException e) {
-				// As in the player, an error in a button's method is logged and the game goes on.
-				Console.WriteLine ("error: " + e.InnerException.Message);
-			}
+			method.Invoke (target, words.Skip (2).ToArray ());
 		}
 	}
 	public static void Load (Scene scene) {
@@ -53,7 +48,7 @@ public class Program {
 		if (scene.name == "MainMenu") {
 			BallTextureSelector selector = ball.AddComponent<BallTextureSelector> ();
 			selector.ballTexture = textures;
-			selector.ballprices = new int[] { 1, 2, 5, 10, 20, 50, 100, 200, 500 };
+			selector.ballprices = new int[] { 2, 5, 10, 20, 50, 100, 200, 500, 1000 };
 			selector.ballpriceText = Make ("Price").AddComponent<Text> ();
 			selector.userCoins = Make ("Coins").AddComponent<Text> ();
 			selector.mainMenu = Make ("MainMenu", false);
