@@ -7,10 +7,10 @@ using Xunit;
 using Object = UnityEngine.Object;
 
 // One class, so that the tests, which share the engine stand-in's static state, never run in parallel.
-public class JobTests {
+public class GameTests {
 	StringWriter screen = new StringWriter ();
 
-	public JobTests () {
+	public GameTests () {
 		PlayerPrefs.DeleteAll ();
 		Advertisement.ready = true;
 		Console.SetOut (screen);
