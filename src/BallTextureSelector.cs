@@ -31,8 +31,7 @@ public class BallTextureSelector : MonoBehaviour {
 		PlayerPrefs.GetInt ("Ball10Status", 0);
 
 
-		int number = PlayerPrefs.GetInt ("SelectedBall", 0);
-		counter = number;
+		counter = PlayerPrefs.GetInt ("SelectedBall", 0);
 		gameObject.GetComponent<Renderer> ().material.mainTexture = ballTexture [counter];
 		ballpriceText.text = "";
 		// A player with no saved coins starts with 2.
