@@ -66,13 +66,13 @@ public class BallTextureSelector : MonoBehaviour {
 		gameObject.GetComponent<Renderer> ().material.mainTexture = ballTexture [counter];
 		ballStatus (counter);
 	}
-	void ballStatus(int number)
+	void ballStatus(int index)
 	{
-		if (number != 0) {
+		if (index != 0) {
 			// ballprices has no entry for the free ball, so index n costs ballprices[n - 1]. For
 			// example, index 3 (Ball4Status) costs ballprices[2].
-			if (PlayerPrefs.GetInt ("Ball" + (number + 1) + "Status") != 1) {
-				ballpriceText.text = ballprices [number - 1].ToString ();
+			if (PlayerPrefs.GetInt ("Ball" + (index + 1) + "Status") != 1) {
+				ballpriceText.text = ballprices [index - 1].ToString ();
 				selectBtn.SetActive (false);
 				buyBtn.SetActive (true);
 

@@ -5,7 +5,7 @@ public class BallTextures : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// SelectedBall is a 0-based index into ballTexture. It is 0 until a ball is chosen.
-		int number = PlayerPrefs.GetInt ("SelectedBall", 0);
-		gameObject.GetComponent<Renderer> ().material.mainTexture = ballTexture [number];
+		int index = PlayerPrefs.GetInt ("SelectedBall", 0);
+		gameObject.GetComponent<Renderer> ().material.mainTexture = ballTexture [index];
 	}
 }
